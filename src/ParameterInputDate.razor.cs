@@ -25,7 +25,7 @@ namespace com.evrivo.lib.parametrages.Front.Components.Inputs
 
             // A null or minimum date is replaced by the current local time and written back at
             // once, so the record never stays empty after the input is shown.
-            if (_data == default(DateTime)) _data = DateTime.Now;
+            if ((_data ?? default) == default(DateTime)) _data = DateTime.Now;
 
             UpdateValue();
         }
