@@ -12,12 +12,12 @@ namespace com.evrivo.lib.parametrages.Tests
         [Fact]
         public void FactoryRendersTheInputOfEachType()
         {
-            Assert.Single(RenderInput(EParameterType.TEXT, "Text").FindComponents<ParameterInputText<TestRecord>>());
-            Assert.Single(RenderInput(EParameterType.COLOR, "Color").FindComponents<ParameterInputColor<TestRecord>>());
-            Assert.Single(RenderInput(EParameterType.DATE, "Date").FindComponents<ParameterInputDate<TestRecord>>());
-            Assert.Single(RenderInput(EParameterType.BOOL, "Flag").FindComponents<ParameterInputCheckBox<TestRecord>>());
-            Assert.Single(RenderInput(EParameterType.DOCUMENT, "Document").FindComponents<ParameterInputDoc<TestRecord>>());
-            Assert.Single(RenderInput(EParameterType.ENTITY, "Category").FindComponents<ParameterInputEntity<TestRecord>>());
+            Assert.Single(RenderInput(EParameterType.TEXT, "Text").FindComponents<ParameterInputText<SampleRecord>>());
+            Assert.Single(RenderInput(EParameterType.COLOR, "Color").FindComponents<ParameterInputColor<SampleRecord>>());
+            Assert.Single(RenderInput(EParameterType.DATE, "Date").FindComponents<ParameterInputDate<SampleRecord>>());
+            Assert.Single(RenderInput(EParameterType.BOOL, "Flag").FindComponents<ParameterInputCheckBox<SampleRecord>>());
+            Assert.Single(RenderInput(EParameterType.DOCUMENT, "Document").FindComponents<ParameterInputDoc<SampleRecord>>());
+            Assert.Single(RenderInput(EParameterType.ENTITY, "Category").FindComponents<ParameterInputEntity<SampleRecord>>());
             Assert.ThrowsAny<Exception>(() => RenderInput((EParameterType)99, "Text"));
         }
 

@@ -3,7 +3,7 @@ using System;
 
 namespace com.evrivo.lib.parametrages.Tests
 {
-    public class TestRecord : IParametrable
+    public class SampleRecord : IParametrable
     {
         public string Text { get; set; }
         public string Color { get; set; }
