@@ -1,5 +1,6 @@
 using Bunit;
 using com.evrivo.lib.parametrages.Back.Enum;
+using com.evrivo.lib.parametrages.Example;
 using com.evrivo.lib.parametrages.Front.Components.Inputs;
 using Radzen.Blazor;
 using System;
@@ -15,7 +16,7 @@ namespace com.evrivo.lib.parametrages.Tests
             Assert.Single(RenderInput(EParameterType.TEXT, "Text").FindComponents<ParameterInputText<SampleRecord>>());
             Assert.Single(RenderInput(EParameterType.COLOR, "Color").FindComponents<ParameterInputColor<SampleRecord>>());
             Assert.Single(RenderInput(EParameterType.DATE, "Date").FindComponents<ParameterInputDate<SampleRecord>>());
-            Assert.Single(RenderInput(EParameterType.BOOL, "Flag").FindComponents<ParameterInputCheckBox<SampleRecord>>());
+            Assert.Single(RenderInput(EParameterType.BOOL, "Active").FindComponents<ParameterInputCheckBox<SampleRecord>>());
             Assert.Single(RenderInput(EParameterType.DOCUMENT, "Document").FindComponents<ParameterInputDoc<SampleRecord>>());
             Assert.Single(RenderInput(EParameterType.ENTITY, "Category").FindComponents<ParameterInputEntity<SampleRecord>>());
             Assert.ThrowsAny<Exception>(() => RenderInput((EParameterType)99, "Text"));
@@ -58,11 +59,11 @@ namespace com.evrivo.lib.parametrages.Tests
         [Fact]
         public void CheckBoxWritesTrueThenFalse()
         {
-            var cut = RenderInput(EParameterType.BOOL, "Flag");
+            var cut = RenderInput(EParameterType.BOOL, "Active");
             cut.Find(".rz-chkbox-box").Click();
-            Assert.True(Data.Entity.Flag);
+            Assert.True(Data.Entity.Active);
             cut.Find(".rz-chkbox-box").Click();
-            Assert.False(Data.Entity.Flag);
+            Assert.False(Data.Entity.Active);
         }
     }
 }

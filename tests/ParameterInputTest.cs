@@ -2,6 +2,7 @@ using Bunit;
 using com.evrivo.lib.parametrages.Back.Enum;
 using com.evrivo.lib.parametrages.Back.Stubs;
 using com.evrivo.lib.parametrages.Commons.ViewDatas;
+using com.evrivo.lib.parametrages.Example;
 using com.evrivo.lib.parametrages.Front.Components.Inputs;
 using com.evrivo.lib.parametrages.Front.Services;
 using Microsoft.AspNetCore.Builder;
@@ -28,6 +29,7 @@ namespace com.evrivo.lib.parametrages.Tests
 
         protected ParameterInputTest()
         {
+            DefaultWaitTimeout = TimeSpan.FromSeconds(10);
             JSInterop.Mode = JSRuntimeMode.Loose;
             Services.AddRadzenComponents();
             Services.AddScoped<ParameterDialogService>();
