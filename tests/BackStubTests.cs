@@ -28,7 +28,7 @@ namespace com.evrivo.lib.parametrages.Tests
             RenderInput(EParameterType.ENTITY, "Category", "Inconnue");
             dialogs.WaitForAssertion(() => Assert.Contains("Aucune valeur pour la colonne Inconnue de SampleRecord", dialogs.Markup));
         }
-    
+
         [Fact]
         public async Task DocumentStoresTheUploadedFileAndShowsItsName()
         {

@@ -2,7 +2,6 @@ using Bunit;
 using com.evrivo.lib.parametrages.Back.Enum;
 using com.evrivo.lib.parametrages.Example;
 using com.evrivo.lib.parametrages.Front.Components.Inputs;
-using Radzen.Blazor;
 using System;
 using Xunit;
 

@@ -1,4 +1,3 @@
-using com.evrivo.lib.parametrages.Commons.Enum;
 using com.evrivo.lib.parametrages.Commons.Exceptions;
 using com.evrivo.lib.parametrages.Commons.Handler;
 using Newtonsoft.Json;
@@ -39,12 +38,7 @@ namespace com.evrivo.lib.parametrages.Front.Services
             var body = await response.Content.ReadAsStringAsync();
             if (!response.IsSuccessStatusCode)
             {
-                throw new ParametrableFrontException(JsonConvert.DeserializeObject<ParameterErrorData>(body) ?? new()
-                {
-                    Type = EParameterExceptionType.ERROR_SELECT_VALUES,
-                    Message = $"Impossible de charger les valeurs de {name}",
-                    StackTrace = response.StatusCode.ToString()
-                });
+                throw new ParametrableFrontException(JsonConvert.DeserializeObject<ParameterErrorData>(body));
             }
             return JsonConvert.DeserializeObject<Dictionary<string, string>>(body);
         }
